@@ -2,11 +2,11 @@
 // joining that the scripts' on-screen texts call, as in "Destroyed: " + 5 + "/100".
 namespace Boo.Lang.Runtime
 {
-    public static class RuntimeServices
+  public static class RuntimeServices
+  {
+    public static string op_Addition(string lhs, object rhs)
     {
-        public static string op_Addition(string lhs, object rhs)
-        {
-            return lhs + rhs;
-        }
+      return lhs + rhs;
     }
+  }
 }
