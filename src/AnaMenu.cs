@@ -173,7 +173,7 @@ public class AnaMenu : MonoBehaviour {
       ShareBn.enabled = true;
       SettingsBn.enabled = true;
       ScoreBn.enabled = true;
-      ExitBn.enabled = false;
+      ExitBn.enabled = true;
       KapatDlg.enabled = false;
       KapatYes.enabled = false;
       KapatNo.enabled = false;
@@ -201,6 +201,7 @@ public class AnaMenu : MonoBehaviour {
       ShareBn.enabled = true;
       ScoreBn.enabled = true;
       SettingsBn.enabled = true;
+      ExitBn.enabled = true;
       KapatDlg.enabled = false;
       KapatYes.enabled = false;
       KapatNo.enabled = false;

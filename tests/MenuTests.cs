@@ -78,7 +78,7 @@ public class MenuTests : SahneTesti
     Assert.All(Dugmeler(menu).Append(menu.ExitBn), d => Assert.False(d.enabled));
     Assert.True(menu.KapatDlg.enabled && menu.KapatYes.enabled && menu.KapatNo.enabled);
     Dokun(menu, "ExitNO");
-    Assert.All(Dugmeler(menu), d => Assert.True(d.enabled));
+    Assert.All(Dugmeler(menu).Append(menu.ExitBn), d => Assert.True(d.enabled));
     Assert.False(menu.KapatDlg.enabled || menu.KapatYes.enabled || menu.KapatNo.enabled);
 
     Input.keysDown.Add(KeyCode.Escape);
@@ -89,7 +89,7 @@ public class MenuTests : SahneTesti
     Assert.All(Dugmeler(menu), d => Assert.False(d.enabled));
     Mesaj(menu, "Update");
     Assert.False(menu.KapatDlg.enabled);
-    Assert.All(Dugmeler(menu), d => Assert.True(d.enabled));
+    Assert.All(Dugmeler(menu).Append(menu.ExitBn), d => Assert.True(d.enabled));
     Input.keysDown.Clear();
 
     Dokun(menu, "Exit");
