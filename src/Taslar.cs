@@ -1,6 +1,9 @@
 [System.Serializable]
 public class Taslar : UnityEngine.MonoBehaviour
 {
+    // Set once the piece is on the truck, where it has already left the debris count.
+    bool Yuklendi;
+
     void Start()
     {
         // Every debris piece counts itself; past 200 it removes itself at once, and otherwise it
@@ -12,8 +15,9 @@ public class Taslar : UnityEngine.MonoBehaviour
 
     void OnTriggerEnter(UnityEngine.Collider Nesne)
     {
-        if (Nesne.collider.name == "Tamper")
+        if (Nesne.collider.name == "Tamper" && !Yuklendi)
         {
+            Yuklendi = true;
             AnaMenu.Moloz = AnaMenu.Moloz - 1; // Remove overload
             AnaMenu.MolozKamyondaki = AnaMenu.MolozKamyondaki + 1; // Add on truck
             if (AnaMenu.SesVarmi == 1) audio.Play();
@@ -22,5 +26,5 @@ public class Taslar : UnityEngine.MonoBehaviour
         }
     }
 
-    void OnDestroy() { AnaMenu.Moloz = AnaMenu.Moloz - 1; }
+    void OnDestroy() { if (!Yuklendi) AnaMenu.Moloz = AnaMenu.Moloz - 1; }
 }

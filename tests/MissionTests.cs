@@ -86,6 +86,7 @@ public class MissionTests : SahneTesti
     Assert.Equal((0, 1, true), (AnaMenu.Moloz, AnaMenu.MolozKamyondaki, tas.audio.isPlaying));
     Time.Advance(2);
     Assert.False(tas.gameObject);
+    Assert.Equal(0, AnaMenu.Moloz);
 
     var seviye = Kur<Seviye2>("YOK");
     seviye.PauseButonu.enabled = true;
