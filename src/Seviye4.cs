@@ -33,6 +33,8 @@ public class Seviye4 : MonoBehaviour
   public GUITexture OyunBittiExit;
   public GUITexture Kontak;
   public int Tamperimdeki;
+  // The rocks this truck counted, so that only they are taken off when they leave.
+  private System.Collections.Generic.HashSet<Collider> Sayilanlar = new System.Collections.Generic.HashSet<Collider>();
 
   public Seviye4()
   {
@@ -85,6 +87,7 @@ public class Seviye4 : MonoBehaviour
       if (((Component) ((Component) Nesne).collider).name == "Kaya" && this.Tamperimdeki < 4)
       {
         this.Tamperimdeki = this.Tamperimdeki + 1;
+        this.Sayilanlar.Add(Nesne);
         Seviye4.YuklenenKayalar = Seviye4.YuklenenKayalar + 1;
         if (AnaMenu.SesVarmi == 1)
           this.audio.PlayOneShot(this.OlmaSesi);
@@ -102,11 +105,11 @@ public class Seviye4 : MonoBehaviour
   }
 
   /// <summary>
-  /// Removing a rock undoes the count, so the totals reflect rocks currently in the beds.
+  /// Removing a counted rock undoes its count, so the totals reflect rocks currently in the beds.
   /// </summary>
   public virtual void OnTriggerExit(Collider Nesne)
   {
-    if (!(this.NesneKimligi == "Kamyon1") && !(this.NesneKimligi == "Kamyon2") && !(this.NesneKimligi == "Kamyon3") && !(this.NesneKimligi == "Kamyon4") || !(((Component) ((Component) Nesne).collider).name == "Kaya"))
+    if (!(this.NesneKimligi == "Kamyon1") && !(this.NesneKimligi == "Kamyon2") && !(this.NesneKimligi == "Kamyon3") && !(this.NesneKimligi == "Kamyon4") || !(((Component) ((Component) Nesne).collider).name == "Kaya") || !this.Sayilanlar.Remove(Nesne))
       return;
     this.Tamperimdeki = this.Tamperimdeki - 1;
     Seviye4.YuklenenKayalar = Seviye4.YuklenenKayalar - 1;
