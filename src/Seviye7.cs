@@ -75,7 +75,7 @@ public class Seviye7 : UnityEngine.MonoBehaviour
         // After 1500 seconds since level load, the train moves 1 unit along -z every physics step.
         if (NesneKimligi == "Tren") if (UnityEngine.Time.timeSinceLevelLoad > 1500)
         {
-            audio.Play();
+            if (!audio.isPlaying) audio.Play();
             float temp = transform.position.z - 1; // Assign
             UnityEngine.Vector3 konum = transform.position;
             konum.z = temp;
