@@ -22,17 +22,14 @@ public class Palet : MonoBehaviour
 
   public virtual void FixedUpdate()
   {
-    // Always true, so each "== flag" test is a plain flag check.
-    bool flag = true;
     // The offset is absolute, not accumulated: at Time.time 10 with AkisHizi 1.5 it is 15. It uses
     // AkisHizi from before the switch below, so a MotorGucu change shows from the next step.
-    float num2 = Time.time * this.AkisHizi;
+    float kaydirma = Time.time * this.AkisHizi;
     if (this.Kimlik == "SolPalet")
     {
       // Only this track reads MotorGucu. The others keep their own AkisHizi, which is 1 unless set
       // in the inspector. A value outside 1-3 leaves hiz and AkisHizi unchanged.
-      int motorGucu = AnaMenu.MotorGucu;
-      switch (motorGucu)
+      switch (AnaMenu.MotorGucu)
       {
         case 1:
           this.hiz = 0.8f;
@@ -47,132 +44,132 @@ public class Palet : MonoBehaviour
           this.AkisHizi = 1.5f;
           break;
       }
-      if (Kepce.Ileri == flag)
+      if (Kepce.Ileri)
       {
-        ((Component) this).renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, num2));
+        this.renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, kaydirma));
         // Sound plays only when SesVarmi is 1. Pitch is set only when playback starts, so a power
         // change during driving is heard only after the sound stops and restarts.
-        if (((Component) this).audio.isPlaying != flag && AnaMenu.SesVarmi == 1)
+        if (!this.audio.isPlaying && AnaMenu.SesVarmi == 1)
         {
-          ((Component) this).audio.Play();
-          ((Component) this).audio.pitch = this.hiz;
+          this.audio.Play();
+          this.audio.pitch = this.hiz;
         }
       }
       // If forward and back are both held, this later offset replaces the forward one.
-      if (Kepce.Geri == flag)
+      if (Kepce.Geri)
       {
-        ((Component) this).renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, -num2));
-        if (((Component) this).audio.isPlaying != flag && AnaMenu.SesVarmi == 1)
+        this.renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, -kaydirma));
+        if (!this.audio.isPlaying && AnaMenu.SesVarmi == 1)
         {
-          ((Component) this).audio.Play();
-          ((Component) this).audio.pitch = this.hiz;
+          this.audio.Play();
+          this.audio.pitch = this.hiz;
         }
       }
       // A turn counts only without forward or back. This track then runs one way while the right
       // track runs the other, so the machine spins in place.
-      if (Kepce.Sol == flag && !Kepce.Ileri && !Kepce.Geri)
+      if (Kepce.Sol && !Kepce.Ileri && !Kepce.Geri)
       {
-        ((Component) this).renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, -num2));
-        if (((Component) this).audio.isPlaying != flag && AnaMenu.SesVarmi == 1)
+        this.renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, -kaydirma));
+        if (!this.audio.isPlaying && AnaMenu.SesVarmi == 1)
         {
-          ((Component) this).audio.Play();
-          ((Component) this).audio.pitch = this.hiz;
+          this.audio.Play();
+          this.audio.pitch = this.hiz;
         }
       }
-      if (Kepce.Sag == flag && !Kepce.Ileri && !Kepce.Geri)
+      if (Kepce.Sag && !Kepce.Ileri && !Kepce.Geri)
       {
-        ((Component) this).renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, num2));
-        if (((Component) this).audio.isPlaying != flag && AnaMenu.SesVarmi == 1)
+        this.renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, kaydirma));
+        if (!this.audio.isPlaying && AnaMenu.SesVarmi == 1)
         {
-          ((Component) this).audio.Play();
-          ((Component) this).audio.pitch = this.hiz;
+          this.audio.Play();
+          this.audio.pitch = this.hiz;
         }
       }
       // The sound stops only when no direction is held.
       if (!Kepce.Ileri && !Kepce.Geri && !Kepce.Sol && !Kepce.Sag)
-        ((Component) this).audio.Stop();
+        this.audio.Stop();
     }
     else if (this.Kimlik == "SagPalet")
     {
       // Each Kimlik has its own sign for each direction, and flipping one reverses that track's
       // visible motion.
-      if (Kepce.Ileri == flag)
-        ((Component) this).renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, num2));
-      if (Kepce.Geri == flag)
-        ((Component) this).renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, -num2));
-      if (Kepce.Sag == flag && !Kepce.Ileri && !Kepce.Geri)
-        ((Component) this).renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, -num2));
-      if (Kepce.Sol == flag && !Kepce.Ileri && !Kepce.Geri)
-        ((Component) this).renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, num2));
+      if (Kepce.Ileri)
+        this.renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, kaydirma));
+      if (Kepce.Geri)
+        this.renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, -kaydirma));
+      if (Kepce.Sag && !Kepce.Ileri && !Kepce.Geri)
+        this.renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, -kaydirma));
+      if (Kepce.Sol && !Kepce.Ileri && !Kepce.Geri)
+        this.renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, kaydirma));
     }
     else if (this.Kimlik == "SolAltPalet")
     {
-      if (Kepce.Ileri == flag)
-        ((Component) this).renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, -num2));
-      if (Kepce.Geri == flag)
-        ((Component) this).renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, num2));
-      if (Kepce.Sag == flag && !Kepce.Ileri && !Kepce.Geri)
-        ((Component) this).renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, -num2));
-      if (Kepce.Sol == flag && !Kepce.Ileri && !Kepce.Geri)
-        ((Component) this).renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, num2));
+      if (Kepce.Ileri)
+        this.renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, -kaydirma));
+      if (Kepce.Geri)
+        this.renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, kaydirma));
+      if (Kepce.Sag && !Kepce.Ileri && !Kepce.Geri)
+        this.renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, -kaydirma));
+      if (Kepce.Sol && !Kepce.Ileri && !Kepce.Geri)
+        this.renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, kaydirma));
     }
     else if (this.Kimlik == "SagAltPalet")
     {
-      if (Kepce.Ileri == flag)
-        ((Component) this).renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, -num2));
-      if (Kepce.Geri == flag)
-        ((Component) this).renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, num2));
-      if (Kepce.Sag == flag && !Kepce.Ileri && !Kepce.Geri)
-        ((Component) this).renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, num2));
-      if (Kepce.Sol == flag && !Kepce.Ileri && !Kepce.Geri)
-        ((Component) this).renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, -num2));
+      if (Kepce.Ileri)
+        this.renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, -kaydirma));
+      if (Kepce.Geri)
+        this.renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, kaydirma));
+      if (Kepce.Sag && !Kepce.Ileri && !Kepce.Geri)
+        this.renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, kaydirma));
+      if (Kepce.Sol && !Kepce.Ileri && !Kepce.Geri)
+        this.renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, -kaydirma));
     }
     else if (this.Kimlik == "SolOnPalet")
     {
-      if (Kepce.Ileri == flag)
-        ((Component) this).renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, num2));
-      if (Kepce.Geri == flag)
-        ((Component) this).renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, -num2));
-      if (Kepce.Sag == flag && !Kepce.Ileri && !Kepce.Geri)
-        ((Component) this).renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, num2));
-      if (Kepce.Sol == flag && !Kepce.Ileri && !Kepce.Geri)
-        ((Component) this).renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, -num2));
+      if (Kepce.Ileri)
+        this.renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, kaydirma));
+      if (Kepce.Geri)
+        this.renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, -kaydirma));
+      if (Kepce.Sag && !Kepce.Ileri && !Kepce.Geri)
+        this.renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, kaydirma));
+      if (Kepce.Sol && !Kepce.Ileri && !Kepce.Geri)
+        this.renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, -kaydirma));
     }
     else if (this.Kimlik == "SagOnPalet")
     {
-      if (Kepce.Ileri == flag)
-        ((Component) this).renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, num2));
-      if (Kepce.Geri == flag)
-        ((Component) this).renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, -num2));
-      if (Kepce.Sag == flag && !Kepce.Ileri && !Kepce.Geri)
-        ((Component) this).renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, -num2));
-      if (Kepce.Sol == flag && !Kepce.Ileri && !Kepce.Geri)
-        ((Component) this).renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, num2));
+      if (Kepce.Ileri)
+        this.renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, kaydirma));
+      if (Kepce.Geri)
+        this.renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, -kaydirma));
+      if (Kepce.Sag && !Kepce.Ileri && !Kepce.Geri)
+        this.renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, -kaydirma));
+      if (Kepce.Sol && !Kepce.Ileri && !Kepce.Geri)
+        this.renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, kaydirma));
     }
     else if (this.Kimlik == "SolArkaPalet")
     {
-      if (Kepce.Ileri == flag)
-        ((Component) this).renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, -num2));
-      if (Kepce.Geri == flag)
-        ((Component) this).renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, num2));
-      if (Kepce.Sag == flag && !Kepce.Ileri && !Kepce.Geri)
-        ((Component) this).renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, -num2));
-      if (Kepce.Sol == flag && !Kepce.Ileri && !Kepce.Geri)
-        ((Component) this).renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, num2));
+      if (Kepce.Ileri)
+        this.renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, -kaydirma));
+      if (Kepce.Geri)
+        this.renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, kaydirma));
+      if (Kepce.Sag && !Kepce.Ileri && !Kepce.Geri)
+        this.renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, -kaydirma));
+      if (Kepce.Sol && !Kepce.Ileri && !Kepce.Geri)
+        this.renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, kaydirma));
     }
     else
     {
       if (!(this.Kimlik == "SagArkaPalet"))
         return;
-      if (Kepce.Ileri == flag)
-        ((Component) this).renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, -num2));
-      if (Kepce.Geri == flag)
-        ((Component) this).renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, num2));
-      if (Kepce.Sag == flag && !Kepce.Ileri && !Kepce.Geri)
-        ((Component) this).renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, num2));
-      if (Kepce.Sol != flag || Kepce.Ileri || Kepce.Geri)
+      if (Kepce.Ileri)
+        this.renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, -kaydirma));
+      if (Kepce.Geri)
+        this.renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, kaydirma));
+      if (Kepce.Sag && !Kepce.Ileri && !Kepce.Geri)
+        this.renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, kaydirma));
+      if (!Kepce.Sol || Kepce.Ileri || Kepce.Geri)
         return;
-      ((Component) this).renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, -num2));
+      this.renderer.material.SetTextureOffset("_MainTex", new Vector2(0.0f, -kaydirma));
     }
   }
 }
