@@ -31,22 +31,22 @@ public class NesneTaniyici : MonoBehaviour
   /// </summary>
   public virtual IEnumerator OnTriggerEnter(Collider Nesne)
   {
-    if (((Component) ((Component) Nesne).collider).tag == "MaviKutu" && this.Tip == "Mavi")
+    if (Nesne.collider.tag == "MaviKutu" && this.Tip == "Mavi")
     {
       Seviye1.MaviKup = Seviye1.MaviKup + 1;
       this.audio.Play();
     }
-    if (((Component) ((Component) Nesne).collider).tag == "YesilKutu" && this.Tip == "Yesil")
+    if (Nesne.collider.tag == "YesilKutu" && this.Tip == "Yesil")
     {
       Seviye1.YesilKup = Seviye1.YesilKup + 1;
       this.audio.Play();
     }
-    if (((Component) ((Component) Nesne).collider).tag == "KirmiziKutu" && this.Tip == "Kirmizi")
+    if (Nesne.collider.tag == "KirmiziKutu" && this.Tip == "Kirmizi")
     {
       Seviye1.KirmiziKup = Seviye1.KirmiziKup + 1;
       this.audio.Play();
     }
-    if (((Component) ((Component) Nesne).collider).tag == "Varil" && this.Tip == "Varil")
+    if (Nesne.collider.tag == "Varil" && this.Tip == "Varil")
     {
       Seviye1.Varil = Seviye1.Varil + 1;
       this.audio.Play();
@@ -56,11 +56,11 @@ public class NesneTaniyici : MonoBehaviour
     if (Seviye1.MaviKup == 3 && Seviye1.YesilKup == 3 && Seviye1.KirmiziKup == 3 && Seviye1.Varil == 3)
     {
       PlayerPrefs.SetInt("ExcavatorSimulatorScore", AnaMenu.Skor);
-      yield return (object) new WaitForSeconds(2f);
-      ((Behaviour) this.Tebrikler).enabled = true;
-      ((Behaviour) this.TebriklerOK).enabled = true;
-      ((Behaviour) this.Anahtar).enabled = false;
-      ((Behaviour) this.Kamera).enabled = false;
+      yield return new WaitForSeconds(2f);
+      this.Tebrikler.enabled = true;
+      this.TebriklerOK.enabled = true;
+      this.Anahtar.enabled = false;
+      this.Kamera.enabled = false;
       // Game time stops here, and the menu handlers set it back to 1.
       Time.timeScale = 0.0f;
     }
@@ -72,13 +72,13 @@ public class NesneTaniyici : MonoBehaviour
   /// </summary>
   public virtual void OnTriggerExit(Collider Nesne)
   {
-    if (((Component) ((Component) Nesne).collider).tag == "MaviKutu" && this.Tip == "Mavi")
+    if (Nesne.collider.tag == "MaviKutu" && this.Tip == "Mavi")
       Seviye1.MaviKup = Seviye1.MaviKup - 1;
-    if (((Component) ((Component) Nesne).collider).tag == "YesilKutu" && this.Tip == "Yesil")
+    if (Nesne.collider.tag == "YesilKutu" && this.Tip == "Yesil")
       Seviye1.YesilKup = Seviye1.YesilKup - 1;
-    if (((Component) ((Component) Nesne).collider).tag == "KirmiziKutu" && this.Tip == "Kirmizi")
+    if (Nesne.collider.tag == "KirmiziKutu" && this.Tip == "Kirmizi")
       Seviye1.KirmiziKup = Seviye1.KirmiziKup - 1;
-    if (!(((Component) ((Component) Nesne).collider).tag == "Varil") || !(this.Tip == "Varil"))
+    if (!(Nesne.collider.tag == "Varil") || !(this.Tip == "Varil"))
       return;
     Seviye1.Varil = Seviye1.Varil - 1;
   }
@@ -94,12 +94,12 @@ public class NesneTaniyici : MonoBehaviour
     else if (this.Tip == "PauseContinue")
     {
       Time.timeScale = 1f;
-      ((Behaviour) this.Anahtar).enabled = true;
-      ((Behaviour) this.GorevBn).enabled = true;
-      ((Behaviour) this.Kamera).enabled = true;
-      ((Behaviour) this.PauseRes).enabled = false;
-      ((Behaviour) this.PauseEx).enabled = false;
-      ((Behaviour) this.PauseCn).enabled = false;
+      this.Anahtar.enabled = true;
+      this.GorevBn.enabled = true;
+      this.Kamera.enabled = true;
+      this.PauseRes.enabled = false;
+      this.PauseEx.enabled = false;
+      this.PauseCn.enabled = false;
     }
     else if (this.Tip == "GameOverBn")
     {
@@ -109,11 +109,11 @@ public class NesneTaniyici : MonoBehaviour
     else if (this.Tip == "MissionStart")
     {
       Time.timeScale = 1f;
-      ((Behaviour) this.MissionDlg).enabled = false;
-      ((Behaviour) this.MissionStart).enabled = false;
-      ((Behaviour) this.Kamera).enabled = true;
-      ((Behaviour) this.Anahtar).enabled = true;
-      ((Behaviour) this.GorevBn).enabled = true;
+      this.MissionDlg.enabled = false;
+      this.MissionStart.enabled = false;
+      this.Kamera.enabled = true;
+      this.Anahtar.enabled = true;
+      this.GorevBn.enabled = true;
     }
     else
     {
@@ -121,11 +121,11 @@ public class NesneTaniyici : MonoBehaviour
         return;
       // This pauses for the mission dialog, and the MissionStart button undoes each toggle.
       Time.timeScale = 0.0f;
-      ((Behaviour) this.MissionDlg).enabled = true;
-      ((Behaviour) this.MissionStart).enabled = true;
-      ((Behaviour) this.Kamera).enabled = false;
-      ((Behaviour) this.Anahtar).enabled = false;
-      ((Behaviour) this.GorevBn).enabled = false;
+      this.MissionDlg.enabled = true;
+      this.MissionStart.enabled = true;
+      this.Kamera.enabled = false;
+      this.Anahtar.enabled = false;
+      this.GorevBn.enabled = false;
     }
   }
 }

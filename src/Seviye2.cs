@@ -33,9 +33,9 @@ public class Seviye2 : MonoBehaviour
     if (!this.TebrikIzni || AnaMenu.MolozKamyondaki <= 99)
       return;
     PlayerPrefs.SetInt("ExcavatorSimulatorScore", AnaMenu.Skor);
-    ((Behaviour) this.TebriklerDialog).enabled = true;
-    ((Behaviour) this.TebriklerOK).enabled = true;
-    ((Behaviour) this.PauseButonu).enabled = false;
+    this.TebriklerDialog.enabled = true;
+    this.TebriklerOK.enabled = true;
+    this.PauseButonu.enabled = false;
     this.TebrikIzni = false;
     Time.timeScale = 0.0f;
   }
@@ -46,14 +46,14 @@ public class Seviye2 : MonoBehaviour
   /// </summary>
   public virtual IEnumerator OnChunkDetach()
   {
-    yield return (object) new WaitForSeconds(2f);
+    yield return new WaitForSeconds(2f);
     Time.timeScale = 0.0f;
     Kepce.Ileri = false;
     Kepce.Geri = false;
     Kepce.Sol = false;
     Kepce.Sag = false;
-    ((Behaviour) this.OyunBittiDLG).enabled = true;
-    ((Behaviour) this.OyunBittiExit).enabled = true;
-    ((Behaviour) this.Kontak).enabled = false;
+    this.OyunBittiDLG.enabled = true;
+    this.OyunBittiExit.enabled = true;
+    this.Kontak.enabled = false;
   }
 }

@@ -52,9 +52,9 @@ public class Seviye3 : MonoBehaviour
     if (!this.TebrikIzni || Seviye3.ToplamTasParcasi <= 99)
       return;
     PlayerPrefs.SetInt("ExcavatorSimulatorScore", AnaMenu.Skor);
-    ((Behaviour) this.TebriklerDialog).enabled = true;
-    ((Behaviour) this.TebriklerOK).enabled = true;
-    ((Behaviour) this.PauseButonu).enabled = false;
+    this.TebriklerDialog.enabled = true;
+    this.TebriklerOK.enabled = true;
+    this.PauseButonu.enabled = false;
     this.TebrikIzni = false;
     Time.timeScale = 0.0f;
   }
@@ -71,7 +71,7 @@ public class Seviye3 : MonoBehaviour
       return;
     // Integer Random.Range excludes its upper bound, giving 0 to 6, one per clip. The bucket sound
     // follows every break.
-    int index = (int) Mathf.Round((float) UnityEngine.Random.Range(0, 7));
+    int index = (int) Mathf.Round(UnityEngine.Random.Range(0, 7));
     switch (index)
     {
       case 0:

@@ -69,9 +69,9 @@ public class Seviye4 : MonoBehaviour
     if ((!this.TebrikIzni || Seviye4.YuklenenKayalar != 12) && Seviye4.BitenKamyon != 4)
       return;
     PlayerPrefs.SetInt("ExcavatorSimulatorScore", AnaMenu.Skor);
-    ((Behaviour) this.TebriklerDialog).enabled = true;
-    ((Behaviour) this.TebriklerOK).enabled = true;
-    ((Behaviour) this.PauseButonu).enabled = false;
+    this.TebriklerDialog.enabled = true;
+    this.TebriklerOK.enabled = true;
+    this.PauseButonu.enabled = false;
     this.TebrikIzni = false;
     Time.timeScale = 0.0f;
   }
@@ -84,7 +84,7 @@ public class Seviye4 : MonoBehaviour
   {
     if (this.NesneKimligi == "Kamyon1" || this.NesneKimligi == "Kamyon2" || this.NesneKimligi == "Kamyon3" || this.NesneKimligi == "Kamyon4")
     {
-      if (((Component) ((Component) Nesne).collider).name == "Kaya" && this.Tamperimdeki < 4)
+      if (Nesne.collider.name == "Kaya" && this.Tamperimdeki < 4)
       {
         this.Tamperimdeki = this.Tamperimdeki + 1;
         this.Sayilanlar.Add(Nesne);
@@ -96,10 +96,10 @@ public class Seviye4 : MonoBehaviour
       // this trigger object is destroyed.
       if (this.Tamperimdeki == 3)
       {
-        yield return (object) new WaitForSeconds(3f);
+        yield return new WaitForSeconds(3f);
         this.Kamyon.renderer.material.color = Color.green;
         Seviye4.BitenKamyon = Seviye4.BitenKamyon + 1;
-        UnityEngine.Object.Destroy((UnityEngine.Object) ((Component) this).gameObject);
+        UnityEngine.Object.Destroy(this.gameObject);
       }
     }
   }
@@ -109,7 +109,7 @@ public class Seviye4 : MonoBehaviour
   /// </summary>
   public virtual void OnTriggerExit(Collider Nesne)
   {
-    if (!(this.NesneKimligi == "Kamyon1") && !(this.NesneKimligi == "Kamyon2") && !(this.NesneKimligi == "Kamyon3") && !(this.NesneKimligi == "Kamyon4") || !(((Component) ((Component) Nesne).collider).name == "Kaya") || !this.Sayilanlar.Remove(Nesne))
+    if (!(this.NesneKimligi == "Kamyon1") && !(this.NesneKimligi == "Kamyon2") && !(this.NesneKimligi == "Kamyon3") && !(this.NesneKimligi == "Kamyon4") || !(Nesne.collider.name == "Kaya") || !this.Sayilanlar.Remove(Nesne))
       return;
     this.Tamperimdeki = this.Tamperimdeki - 1;
     Seviye4.YuklenenKayalar = Seviye4.YuklenenKayalar - 1;
@@ -122,7 +122,7 @@ public class Seviye4 : MonoBehaviour
     if (AnaMenu.SesVarmi != 1)
       return;
     // The index runs from 0 to 6, since integer Range excludes 7.
-    int index = (int) Mathf.Round((float) UnityEngine.Random.Range(0, 7));
+    int index = (int) Mathf.Round(UnityEngine.Random.Range(0, 7));
     switch (index)
     {
       case 0:
@@ -155,9 +155,9 @@ public class Seviye4 : MonoBehaviour
   /// </summary>
   public virtual IEnumerator OnChunkDetach2()
   {
-    yield return (object) new WaitForSeconds(2f);
-    ((Behaviour) this.OyunBittiDLG).enabled = true;
-    ((Behaviour) this.OyunBittiExit).enabled = true;
-    ((Behaviour) this.Kontak).enabled = true;
+    yield return new WaitForSeconds(2f);
+    this.OyunBittiDLG.enabled = true;
+    this.OyunBittiExit.enabled = true;
+    this.Kontak.enabled = true;
   }
 }

@@ -54,9 +54,9 @@ public class Seviye5 : MonoBehaviour
     if (!this.TebrikIzni || Seviye5.ToplamAmpul <= 5)
       return;
     PlayerPrefs.SetInt("ExcavatorSimulatorScore", AnaMenu.Skor);
-    ((Behaviour) this.TebriklerDialog).enabled = true;
-    ((Behaviour) this.TebriklerOK).enabled = true;
-    ((Behaviour) this.PauseButonu).enabled = false;
+    this.TebriklerDialog.enabled = true;
+    this.TebriklerOK.enabled = true;
+    this.PauseButonu.enabled = false;
     this.TebrikIzni = false;
     Time.timeScale = 0.0f;
   }
@@ -68,7 +68,7 @@ public class Seviye5 : MonoBehaviour
     if (AnaMenu.SesVarmi != 1)
       return;
     // The index runs from 0 to 6, one per clip, since integer Range excludes 7.
-    int index = (int) Mathf.Round((float) UnityEngine.Random.Range(0, 7));
+    int index = (int) Mathf.Round(UnityEngine.Random.Range(0, 7));
     switch (index)
     {
       case 0:
@@ -101,9 +101,9 @@ public class Seviye5 : MonoBehaviour
     // This sound plays whatever SesVarmi holds and comes before the two-second wait, and time is
     // not frozen.
     this.audio.PlayOneShot(this.KepceSesi);
-    yield return (object) new WaitForSeconds(2f);
-    ((Behaviour) this.OyunBittiDLG).enabled = true;
-    ((Behaviour) this.OyunBittiExit).enabled = true;
-    ((Behaviour) this.Kontak).enabled = true;
+    yield return new WaitForSeconds(2f);
+    this.OyunBittiDLG.enabled = true;
+    this.OyunBittiExit.enabled = true;
+    this.Kontak.enabled = true;
   }
 }
