@@ -19,7 +19,7 @@ public class KayaMuslugu : MonoBehaviour
     /// </summary>
     public IEnumerator OnCollisionEnter(Collision Nesne) {
         // Matches only a collider named exactly "Topraklar".
-        if( ((UnityEngine.Object)Nesne.collider).name==(("Topraklar")) )
+        if( Nesne.collider.name=="Topraklar" )
             if( !(Kova.transform.localRotation.x <= -0.5f) )
                 if( !(Kova.transform.localRotation.x >= 0.1f) )
         {
@@ -30,23 +30,23 @@ public class KayaMuslugu : MonoBehaviour
 
     public void KayaOlustur() {
         // The int overload of Random.Range excludes its upper bound, so this yields 0 to 4, one
-        // per case below; the float cast and rounding leave it unchanged.
-        int KayaDegeri = (int)Mathf.Round((float)UnityEngine.Random.Range(0, 5));
+        // per case below; the rounding leaves it unchanged.
+        int KayaDegeri = (int)Mathf.Round(UnityEngine.Random.Range(0, 5));
         switch (KayaDegeri) {
             case 0:
-                KopyaNesnem = (GameObject)(UnityEngine.Object)UnityEngine.Object.Instantiate(Kaya1, transform.position, transform.rotation);
+                KopyaNesnem = (GameObject)UnityEngine.Object.Instantiate(Kaya1, transform.position, transform.rotation);
                 break;
             case 1:
-                KopyaNesnem = (GameObject)(UnityEngine.Object)UnityEngine.Object.Instantiate(Kaya2, transform.position, transform.rotation);
+                KopyaNesnem = (GameObject)UnityEngine.Object.Instantiate(Kaya2, transform.position, transform.rotation);
                 break;
             case 2:
-                KopyaNesnem = (GameObject)(UnityEngine.Object)UnityEngine.Object.Instantiate(Kaya3, transform.position, transform.rotation);
+                KopyaNesnem = (GameObject)UnityEngine.Object.Instantiate(Kaya3, transform.position, transform.rotation);
                 break;
             case 3:
-                KopyaNesnem = (GameObject)(UnityEngine.Object)UnityEngine.Object.Instantiate(Kaya4, transform.position, transform.rotation);
+                KopyaNesnem = (GameObject)UnityEngine.Object.Instantiate(Kaya4, transform.position, transform.rotation);
                 break;
             case 4:
-                KopyaNesnem = (GameObject)(UnityEngine.Object)UnityEngine.Object.Instantiate(Kaya5, transform.position, transform.rotation);
+                KopyaNesnem = (GameObject)UnityEngine.Object.Instantiate(Kaya5, transform.position, transform.rotation);
                 break;
         }
     }
