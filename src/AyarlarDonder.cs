@@ -22,14 +22,14 @@ using System;
 
 
 
- public new void FixedUpdate () 
+ public void FixedUpdate () 
 {
 if (DisKamera.enabled  ==  true) {
 DokunmaSistemi();
 }
 }
 
-public new virtual void DokunmaSistemi ()
+public virtual void DokunmaSistemi ()
 {
 	if (Input.touchCount == 1) {
 		

@@ -28,14 +28,14 @@ using System.Collections;
  public  GUITexture Kontak;
  public static  int ToplamDuvarParcasi;
 
-public new virtual void Start ()
+public virtual void Start ()
 {
 if (NesneKimligi  ==  "YOK") {
 ToplamDuvarParcasi  =  0;
 }
 }
 
-public new void FixedUpdate ()
+public void FixedUpdate ()
 {
 var FIZIK  =  true;
 
@@ -56,7 +56,7 @@ Time.timeScale  =  0;
 }
 }
 
-public new virtual IEnumerator OnChunkDetach ()
+public virtual IEnumerator OnChunkDetach ()
 {
 if (AnaMenu.SesVarmi  ==  1) {
 // The int overload gives 0 to 6, one value for each break clip.
@@ -100,7 +100,7 @@ yield return new WaitForSeconds(3);
 ToplamDuvarParcasi++;
 }
 
-public new virtual IEnumerator OnChunkDetach2 ()
+public virtual IEnumerator OnChunkDetach2 ()
 {
 audio.PlayOneShot(KepceSesi);
 yield return new WaitForSeconds(2);

@@ -28,14 +28,14 @@ using System.Collections;
  public  GUITexture Kontak;
  public static  float VazoParcasi;
 
-public new virtual void Start ()
+public virtual void Start ()
 {
 if (NesneKimligi  ==  "YOK") {
 VazoParcasi  =  0;
 }
 }
 
-public new void FixedUpdate ()
+public void FixedUpdate ()
 {
 var FIZIK  =  true;
 
@@ -57,7 +57,7 @@ Time.timeScale  =  0;
 }
 }
 
-public new virtual IEnumerator OnChunkDetach ()
+public virtual IEnumerator OnChunkDetach ()
 {
 if (AnaMenu.SesVarmi  ==  1) {
 // Range(0,7) gives an int from 0 to 6, one value for each break clip.
@@ -101,7 +101,7 @@ yield return new WaitForSeconds(3);
 VazoParcasi += 1;
 }
 
-public new virtual IEnumerator OnChunkDetach2 ()
+public virtual IEnumerator OnChunkDetach2 ()
 {
 audio.PlayOneShot(KepceSesi);
 yield return new WaitForSeconds(2);

@@ -9,7 +9,7 @@ using System.Collections;
 [Serializable] public class Carpismalar : MonoBehaviour {
 
 
- public static new bool Engel;
+ public static bool Engel;
  public  string Kimlik = "YOK";
  public  AudioClip Kepce1;
  public  AudioClip Kepce2;
@@ -25,7 +25,7 @@ using System.Collections;
  public bool KirIzni;
  public  ParticleEmitter Toz;
 
-public new virtual void Start ()
+public virtual void Start ()
 {
 // Only the attachment named by AnaMenu.Aparat stays in the scene. With any other Aparat value,
 // nothing is destroyed.
@@ -51,7 +51,7 @@ return;
 }
 }
 
-public new virtual IEnumerator OnCollisionEnter (Collision Nesne)
+public virtual IEnumerator OnCollisionEnter (Collision Nesne)
 {
 var FIZIK  =  true;
 
@@ -97,7 +97,7 @@ audio.Play();
 }
 }
 
-public new void FixedUpdate ()
+public void FixedUpdate ()
 {
 var FIZIK  =  true;
 
@@ -119,7 +119,7 @@ Yon = true;
 }
 }
 
-public new virtual void OnCollisionExit (Collision Nesne)
+public virtual void OnCollisionExit (Collision Nesne)
 {
 try {
 

@@ -29,7 +29,7 @@ using System.Collections;
  public  GUITexture Gorev01;
  public  GUITexture Gorev02;
 
-public new virtual void Update ()
+public virtual void Update ()
 {
 // Only the instance with id GorevEkraniExit handles Escape, so one press loads the menu once.
 if (Input.GetKeyDown(KeyCode.Escape) && NesneKimligi  ==  "GorevEkraniExit") {
@@ -38,7 +38,7 @@ Application.LoadLevel(0);
 }
 }
 
-public new virtual IEnumerator OnMouseDown ()
+public virtual IEnumerator OnMouseDown ()
 {
 var SIRALAMA  =  NesneKimligi;
 switch (SIRALAMA) {

@@ -10,12 +10,12 @@ using System;
  public float distance = 10.0f;
  public float xSpeed = 250.0f;
  public float ySpeed = 120.0f;
- public static new string Mode = "Parmak";
+ public static string Mode = "Parmak";
  private float x;
  private float y;
  public int xsign = 1;
 
-public new virtual void Start ()
+public virtual void Start ()
 {
 var ANGLES  =  transform.eulerAngles;
 x = ANGLES.y;
@@ -26,7 +26,7 @@ transform.rotation = ROTASYON;
 transform.position = POZISYON;
 }
 
-public new void FixedUpdate ()
+public void FixedUpdate ()
 {
 if (Input.touchCount == 3) {
 
