@@ -37,7 +37,6 @@ ToplamDuvarParcasi  =  0;
 
 public void FixedUpdate ()
 {
-var FIZIK  =  true;
 
 if (NesneKimligi  ==  "YOK") {
 
@@ -45,7 +44,7 @@ if (NesneKimligi  ==  "YOK") {
 BilgiYazisi.text  =  "Completed: " + ToplamDuvarParcasi + "/205";
 
 // TebrikIzni makes the save and the dialog happen once. A time scale of zero pauses the physics.
-if (TebrikIzni  ==  FIZIK && ToplamDuvarParcasi  >  204) {
+if (TebrikIzni && ToplamDuvarParcasi  >  204) {
 PlayerPrefs.SetInt("ExcavatorSimulatorScore",AnaMenu.Skor);
 TebriklerDialog.enabled = true;
 TebriklerOK.enabled = true;

@@ -37,7 +37,6 @@ VazoParcasi  =  0;
 
 public void FixedUpdate ()
 {
-var FIZIK  =  true;
 
 if (NesneKimligi  ==  "YOK") {
 
@@ -46,7 +45,7 @@ if (NesneKimligi  ==  "YOK") {
 BilgiYazisi.text  =  "Destroyed Green Pot: " + (VazoParcasi/4) + "/20";
 
 // This is true from 80 chunks on, which is all 20 pots. TebrikIzni makes it run once.
-if (TebrikIzni  ==  FIZIK &&  !(VazoParcasi  <=  79)) {
+if (TebrikIzni &&  !(VazoParcasi  <=  79)) {
 PlayerPrefs.SetInt("ExcavatorSimulatorScore",AnaMenu.Skor);
 TebriklerDialog.enabled = true;
 TebriklerOK.enabled = true;

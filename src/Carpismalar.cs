@@ -53,7 +53,6 @@ return;
 
 public virtual IEnumerator OnCollisionEnter (Collision Nesne)
 {
-var FIZIK  =  true;
 
 if (Nesne.collider.tag  ==  "Zemin" || Nesne.collider.name  ==  "Duvar" || Nesne.collider.name  ==  "Topraklar" || Nesne.collider.tag  ==  "Kaya") {
 Engel = true;
@@ -79,7 +78,7 @@ Toz.emit = false;
 }
 
 // A wall hit ends the game only where OyunBitir is set.
-if (Nesne.collider.name  ==  "Duvar" && OyunBitir  ==  FIZIK) {
+if (Nesne.collider.name  ==  "Duvar" && OyunBitir) {
 Time.timeScale  =  0;
 OyunBittiDLG.enabled = true;
 OyunBittiExit.enabled = true;
@@ -99,13 +98,12 @@ audio.Play();
 
 public void FixedUpdate ()
 {
-var FIZIK  =  true;
 
-if (Kimlik  ==  "Kirici" && KirIzni  ==  FIZIK) {
+if (Kimlik  ==  "Kirici" && KirIzni) {
 
 // The pile moves up 0.005 and back down on alternate fixed steps, so it swings between two
 // positions and never drifts.
-if (Yon  ==  FIZIK) {
+if (Yon) {
 var KONUM  =  KiriciKazik.transform.localPosition;
 KONUM.y += 0.005f;
 KiriciKazik.transform.localPosition = KONUM;

@@ -49,13 +49,12 @@ public class Seviye6 : UnityEngine.MonoBehaviour
 
     void FixedUpdate()
     {
-        bool Dogruluk = true;
         if (NesneKimligi == "YOK")
         {
             BilgiYazisi.text = "Stopped Green Mine: " + DurdurulanMayin + "/12";
             // More than 11 means all 12 mines are stopped. TebrikIzni keeps the score save and
             // dialog to one time.
-            if (TebrikIzni == Dogruluk && DurdurulanMayin > 11)
+            if (TebrikIzni && DurdurulanMayin > 11)
             {
                 UnityEngine.PlayerPrefs.SetInt("ExcavatorSimulatorScore", AnaMenu.Skor); // SAVE SCORE
                 TebriklerDialog.enabled = true;

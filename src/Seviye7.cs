@@ -56,12 +56,11 @@ public class Seviye7 : UnityEngine.MonoBehaviour
 
     void FixedUpdate()
     {
-        bool Dogruluk = true;
         if (NesneKimligi == "YOK")
         {
             BilgiYazisi.text = "Removed Rocks: " + TemizlenenKaya + "/50";
             // More than 49 means all 50 rocks are cleared.
-            if (TebrikIzni == Dogruluk && TemizlenenKaya > 49)
+            if (TebrikIzni && TemizlenenKaya > 49)
             {
                 UnityEngine.PlayerPrefs.SetInt("ExcavatorSimulatorScore", AnaMenu.Skor); // SAVE SCORE
                 TebriklerDialog.enabled = true;
