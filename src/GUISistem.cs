@@ -40,8 +40,7 @@ Application.LoadLevel(0);
 
 public virtual IEnumerator OnMouseDown ()
 {
-var SIRALAMA  =  NesneKimligi;
-switch (SIRALAMA) {
+switch (NesneKimligi) {
 
 case "GucDugmesi":
 if (!(GucPaneli.enabled)) {

@@ -39,7 +39,7 @@ public class Seviye1 : MonoBehaviour
   public virtual void FixedUpdate()
   {
     // Four categories of three objects each give the 12 shown.
-    int num = Seviye1.MaviKup + Seviye1.YesilKup + Seviye1.KirmiziKup + Seviye1.Varil;
-    this.BilgiYazisi.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Objects: ", (object) num), "/12");
+    int toplam = Seviye1.MaviKup + Seviye1.YesilKup + Seviye1.KirmiziKup + Seviye1.Varil;
+    this.BilgiYazisi.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Objects: ", (object) toplam), "/12");
   }
 }

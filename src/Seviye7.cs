@@ -75,9 +75,8 @@ public class Seviye7 : UnityEngine.MonoBehaviour
         if (NesneKimligi == "Tren") if (UnityEngine.Time.timeSinceLevelLoad > 1500)
         {
             if (!audio.isPlaying) audio.Play();
-            float temp = transform.position.z - 1; // Assign
             UnityEngine.Vector3 konum = transform.position;
-            konum.z = temp;
+            konum.z = konum.z - 1;
             transform.position = konum; // Apply changes
         }
     }
